@@ -1,0 +1,638 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
+
+[Serializable]
+public class TileGeneratorLevel3 : MonoBehaviour
+{
+	public int numberOfTiles = 24;
+	
+	public string estrellasGanadas;
+
+	public Transform sonidoTapCoin;
+
+	public string textfieldstring = "Your name";
+
+
+
+	bool pauseEnabled;
+
+	public object isPaused;
+
+
+
+	public int scoreInt;
+
+
+	public string scoreTxt;
+	
+	public string endTimeTxt;
+
+	public int totalScore;
+
+	public int scoreFinalL3;
+
+	public string textoScore = "Score";
+
+
+
+	public TextMesh comboText;
+
+
+
+	public Array numeroTiempoON = new Array();
+
+
+
+	public int scoreGuardado;
+
+
+
+	public Transform fogata;
+
+
+
+	public Transform ollaExplo;
+
+
+
+	public string endGameTxt;
+
+
+
+	public string parejasTxt;
+
+
+
+	public int juegoFin;
+
+
+
+	public string tiempoTxt;
+
+
+	public Transform sonidoGanar;
+
+	public Transform sonidoMonedaMala;
+
+	public Transform sonidoPerder;
+
+	string text;
+
+
+	int startTime;
+
+
+	int Seconds;
+
+
+	int roundedSeconds;
+
+
+	int txtSeconds;
+
+
+	int txtMinutes;
+
+
+	public int countSeconds;
+
+
+	bool stopTimer;
+
+
+	string porterminarTxt;
+
+	public GUISkin miGUI;
+
+
+
+	public GameObject matchOne;
+
+	public GameObject objetoAudioLoop;
+
+
+
+	public string tileName1;
+
+	public Array tName1;
+
+	public bool canClick = true;
+
+
+
+	public GameObject matchTwo;
+
+	public string tileName2;
+
+	public Array tName2;
+
+
+
+	public void Start()
+	{
+		isPaused = false;
+		int i = 0;
+		float n = 0;
+		float n2 = 0;
+		numberOfTiles = 24;
+		Array array = new Array();
+		n = -0.3f;
+		while (n < (float)5.3f)
+		{
+			n2 = -0.2f;
+			while (n2 < (float)5.8f)
+			{
+				tileLocations[i] = ((object)new Vector3((float)2 * n2, (float)2 * n, (float)0));
+				i++;
+				n2 += (float)1;
+			}
+			n += (float)1;
+		}
+		array.length = numberOfTiles;
+		n = 0;
+		i = 0;
+		while (n < (float)numberOfTiles)
+		{
+			i = UnityEngine.Random.Range(0, numberOfTiles);
+			if (RuntimeServices.EqualityOperator(array[i], null))
+			{
+				array[i] = tileObjects[(int)n];
+				n += (float)1;
+			}
+		}
+		n = 0;
+		while (n < (float)numberOfTiles)
+		{
+			UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(array[(int)n], typeof(UnityEngine.Object)), ((Vector3)tileLocations[(int)n]), Quaternion.identity);
+			n += (float)1;
+		}
+		for (int j = 0; j < 16; j++)
+		{
+			numeroTiempoON[j] = 0;
+		}
+	}
+
+	public void Update()
+	{
+		bool flag = true;
+		if (canClick == flag && Input.GetButtonDown("Fire1"))
+		{
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out hit, Mathf.Infinity))
+			{
+				if (!matchOne)
+				{
+					revealCardOne();
+					UnityEngine.Object.Instantiate(sonidoTapCoin, this.transform.position, this.transform.rotation);
+				}
+				else
+				{
+					StartCoroutine(revealCardTwo());
+					UnityEngine.Object.Instantiate(sonidoTapCoin, this.transform.position, this.transform.rotation);
+				}
+			}
+		}
+	}
+
+	public void OnGUI()
+	{
+		if (Seconds < 80)
+		{
+			if (!RuntimeServices.ToBool(isPaused))
+			{
+				if (GUI.Button(new Rect(10, 10, 42, 42), "| |"))
+				{
+					canClick = false;
+					pauseEnabled = true;
+					UnityEngine.AudioListener.volume = 0;
+					Time.timeScale = 0;
+					Screen.showCursor = true;
+					Time.timeScale = 0;
+					isPaused = true;
+				}
+			}
+			if (RuntimeServices.ToBool(isPaused))
+			{
+				GUI.Box(new Rect(Screen.width / 2 - 82, Screen.height / 2 - 120, 170, 220), "<size=20><color=white>PAUSE</color></size>");
+				if (GUI.Button(new Rect(Screen.width / 2 - 60, Screen.height / 2 - 84, 120, 65), "<b><size=20><color=white>RESUME</color></size></b>"))
+				{
+					canClick = true;
+					pauseEnabled = false;
+					Time.timeScale = 1;
+					UnityEngine.AudioListener.volume = 1;
+					Screen.showCursor = true;
+					Time.timeScale = 1f;
+					isPaused = false;
+				}
+				if (GUI.Button(new Rect(Screen.width / 2 - 60, Screen.height / 2, 120, 40), "<b>RESTART</b>"))
+				{
+					canClick = true;
+					pauseEnabled = false;
+					Time.timeScale = 1;
+					UnityEngine.AudioListener.volume = 1;
+					Screen.showCursor = true;
+					Time.timeScale = 1f;
+					isPaused = false;
+					Application.LoadLevel("MatchProject3");
+				}
+				if (GUI.Button(new Rect(Screen.width / 2 - 60, Screen.height / 2 + 45, 120, 40), "<b>SELECT LEVEL</b>"))
+				{
+					canClick = true;
+					pauseEnabled = false;
+					Time.timeScale = 1;
+					UnityEngine.AudioListener.volume = 1;
+					Screen.showCursor = true;
+					Time.timeScale = 1f;
+					isPaused = false;
+					Application.LoadLevel("selectLevel");
+				}
+				if (GUI.Button(new Rect(10, 10, 42, 42), "<size=25>▻</size>"))
+				{
+					canClick = true;
+					pauseEnabled = false;
+					Time.timeScale = 1;
+					UnityEngine.AudioListener.volume = 1;
+					Screen.showCursor = true;
+					Time.timeScale = 1f;
+					isPaused = false;
+				}
+			}
+		}
+		if ((bool)miGUI)
+		{
+			GUI.skin = miGUI;
+		}
+		roundedSeconds = Mathf.CeilToInt(Seconds);
+		txtSeconds = roundedSeconds % 60;
+		txtMinutes = roundedSeconds / 60;
+		if (Seconds != 0)
+		{
+			text = string.Format("{0:00}:{1:00}", txtMinutes, txtSeconds);
+			if (Seconds <= 10)
+			{
+				porterminarTxt = "El tiempo esta por terminarse, ¡APURATE!";
+			}
+		}
+		scoreTxt = scoreInt.ToString();
+		if (juegoFin != 1)
+		{
+			((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, "\n   "), scoreTxt);
+		}
+		float num2;
+		if (!stopTimer)
+		{
+			num2 = Time.timeSinceLevelLoad - (float)startTime;
+			Seconds = (int)((float)countSeconds - num2);
+		}
+		if (Seconds == 0)
+		{
+			canClick = false;
+			GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 500, 600), string.Empty);
+			GUI.Label(new Rect(Screen.width / 2 - 98, Screen.height / 2 - 100, 250, 70), "<size=19> The Time is over</size>");
+			GUI.Label(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 40, 400, 70), "YOU LOSE");
+			if (GUI.Button(new Rect(Screen.width / 2 - 40, Screen.height / 2 + 10, 150, 45), "SELECT LEVEL"))
+			{
+				canClick = true;
+				pauseEnabled = false;
+				Time.timeScale = 1;
+				UnityEngine.AudioListener.volume = 1;
+				Screen.showCursor = true;
+				Time.timeScale = 1f;
+				isPaused = false;
+				Application.LoadLevel("selectLevel");
+			}
+			UnityEngine.Object.Destroy(objetoAudioLoop);
+			if (sonidoPerder != null)
+			{
+				UnityEngine.Object.Instantiate(sonidoPerder, this.transform.position, this.transform.rotation);
+			}
+			sonidoPerder = null;
+			stopTimer = true;
+		}
+		if (numberOfTiles == 0)
+		{
+			GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 400, 400), string.Empty);
+			GUI.Label(new Rect(Screen.width / 2 - 70, Screen.height / 2 - 111, 200, 70), RuntimeServices.op_Addition(RuntimeServices.op_Addition("<color=#B18904><size=35>", estrellasGanadas), "</size></color>"));
+			if (GUI.Button(new Rect(Screen.width / 2 - 40, Screen.height / 2 + 10, 150, 45), "SELECT LEVEL"))
+			{
+				canClick = true;
+				pauseEnabled = false;
+				Time.timeScale = 1;
+				UnityEngine.AudioListener.volume = 1;
+				Screen.showCursor = true;
+				Time.timeScale = 1f;
+				isPaused = false;
+				Application.LoadLevel("selectLevel");
+			}
+			GUI.Label(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 40, 400, 70), RuntimeServices.op_Addition(RuntimeServices.op_Addition(textoScore, ": "), totalScore));
+			stopTimer = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+		numeroTiempoON.length = 16;
+	}
+
+	public void Awake()
+	{
+		startTime = 83;
+	}
+
+	public virtual void revealCardOne()
+	{
+		matchOne = hit.transform.gameObject;
+		tileName1 = matchOne.transform.parent.name;
+		if (matchOne == null)
+		{
+			UnityEngine.Debug.Log("No Object Found!");
+		}
+		else
+		{
+			matchOne.transform.parent.animation.Play("tileReveal");
+			tName1 = (Array)tileName1.Split("_"[0]);
+			UnityEngine.Debug.Log(tName1);
+		}
+	}
+
+	public virtual IEnumerator revealCardTwo()
+	{
+		matchTwo = hit.transform.gameObject;
+		tileName2 = matchTwo.transform.parent.name;
+		if (matchTwo == null)
+		{
+			UnityEngine.Debug.Log("No Object Found!");
+		}
+		else
+		{
+			matchTwo.transform.parent.animation.Play("tileReveal");
+			tName2 = (Array)tileName2.Split("_"[0]);
+			UnityEngine.Debug.Log(tName2);
+		}
+		if (RuntimeServices.EqualityOperator(tName1[0], tName2[0]) && matchOne != matchTwo)
+		{
+			canClick = false;
+			yield return ((object)new WaitForSeconds(0.35f));
+			UnityEngine.Object.Instantiate(fogata, this.transform.position, this.transform.rotation);
+			UnityEngine.Object.Instantiate(fogata, this.transform.position, this.transform.rotation);
+			matchOne.transform.parent.animation.Play("tileDelete");
+			UnityEngine.Object.Instantiate(ollaExplo, matchOne.transform.position, this.transform.rotation);
+			matchTwo.transform.parent.animation.Play("tileDelete");
+			UnityEngine.Object.Instantiate(ollaExplo, matchTwo.transform.position, this.transform.rotation);
+			if (RuntimeServices.EqualityOperator(numeroTiempoON[0], 0))
+			{
+				numeroTiempoON[0] = 1;
+				scoreInt += 2;
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[1], 0))
+			{
+				numeroTiempoON[1] = 1;
+				scoreInt += 3;
+				comboText = (TextMesh)UnityEngine.GameObject.Find("comboXBueno").GetComponent("TextMesh");
+				comboText.text = "     FIRST COMBO !";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[2], 0))
+			{
+				numeroTiempoON[2] = 1;
+				scoreInt += 4;
+				comboText.text = " Double Combo x2";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[3], 0))
+			{
+				numeroTiempoON[3] = 1;
+				scoreInt += 5;
+				comboText.text = " Super Combo x3";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[4], 0))
+			{
+				numeroTiempoON[4] = 1;
+				scoreInt += 6;
+				comboText.text = "  Mega Combo x4";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[5], 0))
+			{
+				numeroTiempoON[5] = 1;
+				scoreInt += 7;
+				comboText.text = " Ultra Combo x5";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[6], 0))
+			{
+				numeroTiempoON[6] = 1;
+				scoreInt += 8;
+				comboText.text = " Legend Combo x6";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[7], 0))
+			{
+				numeroTiempoON[7] = 1;
+				scoreInt += 9;
+				comboText.text = "   King Combo x7";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[8], 0))
+			{
+				numeroTiempoON[8] = 1;
+				scoreInt += 10;
+				comboText.text = "  Combo of god x8";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[9], 0))
+			{
+				numeroTiempoON[9] = 1;
+				scoreInt += 11;
+				comboText.text = " Lucky combo x9";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else if (RuntimeServices.EqualityOperator(numeroTiempoON[10], 0))
+			{
+				numeroTiempoON[10] = 1;
+				scoreInt += 12;
+				comboText.text = "Clover combo x10";
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+			}
+			else
+			{
+				if (RuntimeServices.EqualityOperator(numeroTiempoON[11], 0))
+				{
+					numeroTiempoON[11] = 1;
+					scoreInt += 13;
+					comboText.text = " Green combo x11";
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				}
+				if (RuntimeServices.EqualityOperator(numeroTiempoON[12], 0))
+				{
+					numeroTiempoON[12] = 1;
+					scoreInt += 14;
+					comboText.text = "  Coin combo x12";
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				}
+				if (RuntimeServices.EqualityOperator(numeroTiempoON[13], 0))
+				{
+					numeroTiempoON[13] = 1;
+					scoreInt += 15;
+					comboText.text = "  Irish combo x13";
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				}
+				if (RuntimeServices.EqualityOperator(numeroTiempoON[14], 0))
+				{
+					numeroTiempoON[14] = 1;
+					scoreInt += 16;
+					comboText.text = "  Gold combo x14";
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				}
+				if (RuntimeServices.EqualityOperator(numeroTiempoON[15], 0))
+				{
+					numeroTiempoON[15] = 1;
+					scoreInt += 17;
+					comboText.text = " Finish combo x15";
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
+					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
+				}
+			}
+			yield return ((object)new WaitForSeconds(0.25f));
+			canClick = true;
+			numberOfTiles -= 2;
+			if (numberOfTiles == 0)
+			{
+				UnityEngine.Debug.Log("End Game");
+				endGameTxt = "End Game";
+				UnityEngine.Object.Destroy(objetoAudioLoop);
+				UnityEngine.Object.Instantiate(sonidoGanar, this.transform.position, this.transform.rotation);
+				juegoFin = 1;
+				for (int k = 0; k < 16; k++)
+				{
+					numeroTiempoON[k] = 0;
+				}
+				totalScore = scoreInt;
+				int textoSegundos;
+				textoSegundos = 0;
+				textoSegundos = Seconds;
+				int contador = 0;
+				while (contador < Seconds)
+				{
+					yield return ((object)new WaitForSeconds(0.06f));
+					textoSegundos--;
+					totalScore++;
+					if (totalScore <= 25)
+					{
+						estrellasGanadas = "★☆☆☆☆";
+					}
+					if (25 < totalScore && totalScore <= 40)
+					{
+						estrellasGanadas = "★★☆☆☆";
+					}
+					if (40 < totalScore && totalScore <= 55)
+					{
+						estrellasGanadas = "★★★☆☆";
+					}
+					if (55 < totalScore && totalScore <= 70)
+					{
+						estrellasGanadas = "★★★★☆";
+					}
+					if (totalScore > 70)
+					{
+						estrellasGanadas = "★★★★★";
+					}
+					if (textoSegundos < 10)
+					{
+						((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("00:0", textoSegundos), "\n   "), totalScore);
+					}
+					else
+					{
+						((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("00:", textoSegundos), "\n   "), totalScore);
+					}
+					contador++;
+				}
+				scoreFinalL3 = totalScore;
+				if (scoreGuardado == 0 && scoreFinalL3 > PlayerPrefs.GetInt("recordL3"))
+				{
+					PlayerPrefs.SetInt("recordL3", scoreFinalL3);
+					UnityEngine.Debug.Log(PlayerPrefs.GetInt("recordL3"));
+					scoreGuardado = 1;
+					textoScore = "NEW RECORD";
+				}
+			}
+		}
+		else
+		{
+			canClick = false;
+			yield return ((object)new WaitForSeconds(0.35f));
+			matchOne.transform.parent.animation.Play("tileHide");
+			matchTwo.transform.parent.animation.Play("tileHide");
+			yield return ((object)new WaitForSeconds(0.5f));
+			UnityEngine.Object.Instantiate(sonidoMonedaMala, this.transform.position, this.transform.rotation);
+			canClick = true;
+			comboText = (TextMesh)UnityEngine.GameObject.Find("comboXBueno").GetComponent("TextMesh");
+			comboText.text = "        Level 3";
+			for (int num = 0; num < 16; num++)
+			{
+				numeroTiempoON[num] = 0;
+			}
+		}
+		matchOne = null;
+		matchTwo = null;
+	}
+
+	private bool showGraphicsDropDown;
+
+	public GameObject[] tileObjects;
+
+	public Array tileLocations = new Array();
+
+	public RaycastHit hit;
+
+}
