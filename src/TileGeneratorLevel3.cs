@@ -502,7 +502,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
-				if (RuntimeServices.EqualityOperator(numeroTiempoON[12], 0))
+				else if (RuntimeServices.EqualityOperator(numeroTiempoON[12], 0))
 				{
 					numeroTiempoON[12] = 1;
 					scoreInt += 14;
@@ -512,7 +512,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
-				if (RuntimeServices.EqualityOperator(numeroTiempoON[13], 0))
+				else if (RuntimeServices.EqualityOperator(numeroTiempoON[13], 0))
 				{
 					numeroTiempoON[13] = 1;
 					scoreInt += 15;
@@ -522,7 +522,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
-				if (RuntimeServices.EqualityOperator(numeroTiempoON[14], 0))
+				else if (RuntimeServices.EqualityOperator(numeroTiempoON[14], 0))
 				{
 					numeroTiempoON[14] = 1;
 					scoreInt += 16;
@@ -532,7 +532,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
-				if (RuntimeServices.EqualityOperator(numeroTiempoON[15], 0))
+				else if (RuntimeServices.EqualityOperator(numeroTiempoON[15], 0))
 				{
 					numeroTiempoON[15] = 1;
 					scoreInt += 17;

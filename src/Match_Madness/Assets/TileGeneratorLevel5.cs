@@ -442,7 +442,7 @@ public virtual void OnGUI()
                                                                     Instantiate(ollaExplo, new Vector3(-3.100F, 3.98370F, -2.78300F), transform.rotation);
                                                                     Instantiate(ollaExplo, new Vector3(-1.90000F, 3.98370F, -2.78300F), transform.rotation);
                                                                 }
-                                                                if (numeroTiempoON[12] == 0)
+                                                                else if (numeroTiempoON[12] == 0)
                                                                 {
                                                                     numeroTiempoON[12] = 1;
                                                                     scoreInt = scoreInt + 15;
@@ -452,7 +452,7 @@ public virtual void OnGUI()
                                                                     Instantiate(ollaExplo, new Vector3(-3.100F, 3.98370F, -2.78300F), transform.rotation);
                                                                     Instantiate(ollaExplo, new Vector3(-1.90000F, 3.98370F, -2.78300F), transform.rotation);
                                                                 }
-                                                                if (numeroTiempoON[13] == 0)
+                                                                else if (numeroTiempoON[13] == 0)
                                                                 {
                                                                     numeroTiempoON[13] = 1;
                                                                     scoreInt = scoreInt + 16;
@@ -462,7 +462,7 @@ public virtual void OnGUI()
                                                                     Instantiate(ollaExplo, new Vector3(-3.100F, 3.98370F, -2.78300F), transform.rotation);
                                                                     Instantiate(ollaExplo, new Vector3(-1.90000F, 3.98370F, -2.78300F), transform.rotation);
                                                                 }
-                                                                if (numeroTiempoON[14] == 0)
+                                                                else if (numeroTiempoON[14] == 0)
                                                                 {
                                                                     numeroTiempoON[14] = 1;
                                                                     scoreInt = scoreInt + 17;
@@ -472,7 +472,7 @@ public virtual void OnGUI()
                                                                     Instantiate(ollaExplo, new Vector3(-3.100F, 3.98370F, -2.78300F), transform.rotation);
                                                                     Instantiate(ollaExplo, new Vector3(-1.90000F, 3.98370F, -2.78300F), transform.rotation);
                                                                 }
-                                                                if (numeroTiempoON[15] == 0)
+                                                                else if (numeroTiempoON[15] == 0)
                                                                 {
                                                                     numeroTiempoON[15] = 1;
                                                                     scoreInt = scoreInt + 18;
