@@ -18,12 +18,12 @@ public class LevelTests
 		return kind + "_" + side + "(Clone)";
 	}
 
-	// Both tiles of a kind, and the time the generator takes to judge them.
+	// Both tiles of a kind, and the time the generator takes to judge them (0.35 s and 0.25 s), ended before a time bonus counts its first second (0.06 s later).
 	private static void Pair(int kind)
 	{
 		Assert.True(Game.Click(Tile(kind)));
 		Assert.True(Game.Click(Tile(kind, "b")));
-		Game.Wait(0.7f);
+		Game.Wait(0.64f);
 	}
 
 	private static int Score()
@@ -60,12 +60,12 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData(1, 16, "01:02")]
-	[InlineData(2, 20, "01:12")]
-	[InlineData(3, 24, "01:22")]
-	[InlineData(4, 30, "01:52")]
-	[InlineData(5, 30, "01:42")]
-	public void A_level_is_played_to_a_win_and_saves_its_record(int level, int tiles, string start)
+	[InlineData(1, 16, "01:02", 2)]
+	[InlineData(2, 20, "01:12", 2)]
+	[InlineData(3, 24, "01:22", 2)]
+	[InlineData(4, 30, "01:52", 2)]
+	[InlineData(5, 30, "01:42", 3)]
+	public void A_level_is_played_to_a_win_and_saves_its_record(int level, int tiles, string start, int firstGain)
 	{
 		Play(level);
 		List<GameObject> board = Board();
@@ -76,9 +76,14 @@ public class LevelTests
 		Assert.False(Drawn("| |"));
 		Game.Wait(3);
 		Assert.True(Drawn("| |"));
+		// Each pair of the unbroken chain earns one more than the last.
+		int score = 0;
 		for (int kind = 1; kind <= tiles / 2; kind++)
+		{
 			Pair(kind);
-		int score = Score();
+			Assert.Equal(score + firstGain + kind - 1, Score());
+			score = Score();
+		}
 		Game.Wait(8);
 		int record = PlayerPrefs.GetInt("recordL" + level);
 		Assert.True(record > score);
@@ -90,7 +95,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Consecutive_pairs_make_combos_and_level_5_scores_from_3()
+	public void Consecutive_pairs_show_their_combos()
 	{
 		Play(1);
 		Assert.True(Game.Click(Tile(1)));
@@ -105,9 +110,6 @@ public class LevelTests
 		Pair(3);
 		Assert.Equal(9, Score());
 		Assert.Equal("Double Combo x2", MenuTests.Text("comboXBueno").Trim());
-		Play(5);
-		Pair(1);
-		Assert.Equal(3, Score());
 	}
 
 	[Fact]
