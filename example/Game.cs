@@ -79,10 +79,16 @@ public static class Game
 		{
 			if (gameObject.transform.parent != null || !gameObject.GetComponentInChildren<BoxCollider>())
 				continue;
-			Vector3 point = Camera.main.WorldToScreenPoint(Middle(gameObject));
-			if (point.x >= 0 && point.x <= UnityEngine.Screen.width && point.y >= 0 && point.y <= UnityEngine.Screen.height && point.z > 0)
+			if (InView(Middle(gameObject)))
 				yield return gameObject;
 		}
+	}
+
+	// Whether the camera shows this world position.
+	public static bool InView(Vector3 position)
+	{
+		Vector3 point = Camera.main.WorldToScreenPoint(position);
+		return point.x >= 0 && point.x <= UnityEngine.Screen.width && point.y >= 0 && point.y <= UnityEngine.Screen.height && point.z > 0;
 	}
 
 	private static Vector3 Middle(GameObject gameObject)

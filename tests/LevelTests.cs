@@ -47,8 +47,7 @@ public class LevelTests
 		foreach (GameObject tile in Board())
 		{
 			Vector3 point = Camera.main.WorldToScreenPoint(tile.transform.position);
-			float y = Screen.height - point.y;
-			if (!Host.drawn.Any(control => control.kind == "button" && control.rect.x <= point.x && point.x <= control.rect.x + control.rect.width && control.rect.y <= y && y <= control.rect.y + control.rect.height))
+			if (!Host.drawn.Any(control => control.kind == "button" && control.rect.Contains(new Vector3(point.x, Screen.height - point.y, 0))))
 				return tile.name;
 		}
 		return null;

@@ -15,8 +15,7 @@ public class MenuTests
 
 	private static bool InView(string name)
 	{
-		Vector3 point = Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
-		return point.x >= 0 && point.x <= Screen.width && point.y >= 0 && point.y <= Screen.height;
+		return Game.InView(GameObject.Find(name).transform.position);
 	}
 
 	// The level-select screen after its first frame, with these records (0: none) for levels 1 to 5.

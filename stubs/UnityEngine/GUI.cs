@@ -15,6 +15,11 @@ namespace UnityEngine
 			this.width = width;
 			this.height = height;
 		}
+
+		public bool Contains(Vector3 point)
+		{
+			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
+		}
 	}
 
 	public static class GUI
@@ -27,9 +32,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text)
 		{
 			Host.drawn.Add(new Control("button", position, text));
-			float x = Input.mousePosition.x;
-			float y = Screen.height - Input.mousePosition.y;
-			if (!Input.clicked || clickTaken || x < position.x || x >= position.x + position.width || y < position.y || y >= position.y + position.height)
+			if (!Input.clicked || clickTaken || !position.Contains(new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 0)))
 				return false;
 			clickTaken = true;
 			return true;

@@ -63,7 +63,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.now += frameTime * Time.timeScale;
-			foreach (MonoBehaviour behaviour in Behaviours())
+			foreach (MonoBehaviour behaviour in Behaviours(objects))
 				if (behaviour && !behaviour.started)
 				{
 					behaviour.started = true;
@@ -73,7 +73,7 @@ namespace UnityEngine
 			if (Input.clicked && Camera.main && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, Mathf.Infinity))
 				foreach (MonoBehaviour behaviour in hit.transform.gameObject.components.OfType<MonoBehaviour>().ToList())
 					Send(behaviour, "OnMouseDown");
-			foreach (MonoBehaviour behaviour in Behaviours())
+			foreach (MonoBehaviour behaviour in Behaviours(objects))
 				if (behaviour)
 					Send(behaviour, "Update");
 			foreach (Routine routine in routines.ToArray())
@@ -81,7 +81,7 @@ namespace UnityEngine
 					Step(routine);
 			drawn.Clear();
 			GUI.clickTaken = false;
-			foreach (MonoBehaviour behaviour in Behaviours())
+			foreach (MonoBehaviour behaviour in Behaviours(objects))
 				if (behaviour)
 					Send(behaviour, "OnGUI");
 			Input.clicked = false;
@@ -108,7 +108,7 @@ namespace UnityEngine
 		// Objects coming into the scene: Awake, then Main (UnityScript's code outside functions).
 		internal static void Awaken(IEnumerable<GameObject> arrivals)
 		{
-			foreach (MonoBehaviour behaviour in arrivals.SelectMany(gameObject => gameObject.components).OfType<MonoBehaviour>().ToList())
+			foreach (MonoBehaviour behaviour in Behaviours(arrivals))
 			{
 				Send(behaviour, "Awake");
 				Send(behaviour, "Main");
@@ -131,9 +131,9 @@ namespace UnityEngine
 			routines.Add(routine);
 		}
 
-		private static List<MonoBehaviour> Behaviours()
+		private static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> gameObjects)
 		{
-			return objects.SelectMany(gameObject => gameObject.components).OfType<MonoBehaviour>().ToList();
+			return gameObjects.SelectMany(gameObject => gameObject.components).OfType<MonoBehaviour>().ToList();
 		}
 
 		// A message is found by name, as Unity does; one that returns IEnumerator runs as a coroutine.
