@@ -593,7 +593,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					}
 					else
 					{
-						((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("00:", textoSegundos), "\n   "), totalScore);
+						((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60), "\n   "), totalScore);
 					}
 					contador++;
 				}

@@ -416,7 +416,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 					if (textoSegundos < 10) {
 						((TextMesh)this.GetComponent(typeof(TextMesh))).text = "00:0" + textoSegundos + "\n   " + this.totalScore;
 					} else {
-						((TextMesh)this.GetComponent(typeof(TextMesh))).text = "00:" + textoSegundos + "\n   " + this.totalScore;
+						((TextMesh)this.GetComponent(typeof(TextMesh))).text = string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60) + "\n   " + this.totalScore;
 					}
 					contador++;
 				}

@@ -520,7 +520,7 @@ public virtual void OnGUI()
                             if (textoSegundos < 10)
                                 GetComponent<TextMesh>().text = "00:0" + textoSegundos + "\n   " + totalScore;
                             else
-                                GetComponent<TextMesh>().text = "00:" + textoSegundos + "\n   " + totalScore;
+                                GetComponent<TextMesh>().text = string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60) + "\n   " + totalScore;
                             contador++;
                         }
                         scoreFinalL5 = totalScore;
