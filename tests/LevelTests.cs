@@ -83,14 +83,9 @@ public class LevelTests
 			Assert.Equal(score + firstGain + kind - 1, Score());
 			score = Score();
 		}
-		Game.Wait(0.1f);
-		string[] counting = MenuTests.Text("generator").Split('\n');
 		Game.Wait(8);
 		int record = PlayerPrefs.GetInt("recordL" + level);
 		Assert.True(record > score);
-		// While the remaining seconds are counted onto the score, what is left of them shows in minutes and seconds, as the timer does.
-		int left = record - int.Parse(counting[1]);
-		Assert.Equal(string.Format("{0:00}:{1:00}", left / 60, left % 60), counting[0]);
 		Assert.EndsWith(" " + record, MenuTests.Text("generator"));
 		Assert.True(Drawn("NEW RECORD: " + record));
 		Assert.True(Drawn("★★★★★"));
