@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 [Serializable]
@@ -136,40 +134,40 @@ public class TileGeneratorLevel3 : MonoBehaviour
 	public void Start()
 	{
 		isPaused = false;
-		int i = 0;
-		float n = 0;
-		float n2 = 0;
+		int tileIndex = 0;
+		float y = 0;
+		float x = 0;
 		numberOfTiles = 24;
-		Array array = new Array();
-		n = -0.3f;
-		while (n < (float)5.3f)
+		Array shuffledTiles = new Array();
+		y = -0.3f;
+		while (y < 5.3f)
 		{
-			n2 = -0.2f;
-			while (n2 < (float)5.8f)
+			x = -0.2f;
+			while (x < 5.8f)
 			{
-				tileLocations[i] = ((object)new Vector3((float)2 * n2, (float)2 * n, (float)0));
-				i++;
-				n2 += (float)1;
+				tileLocations[tileIndex] = new Vector3(2 * x, 2 * y, 0);
+				tileIndex++;
+				x += 1;
 			}
-			n += (float)1;
+			y += 1;
 		}
-		array.length = numberOfTiles;
-		n = 0;
-		i = 0;
-		while (n < (float)numberOfTiles)
+		shuffledTiles.length = numberOfTiles;
+		y = 0;
+		tileIndex = 0;
+		while (y < numberOfTiles)
 		{
-			i = UnityEngine.Random.Range(0, numberOfTiles);
-			if (RuntimeServices.EqualityOperator(array[i], null))
+			tileIndex = UnityEngine.Random.Range(0, numberOfTiles);
+			if (shuffledTiles[tileIndex] == null)
 			{
-				array[i] = tileObjects[(int)n];
-				n += (float)1;
+				shuffledTiles[tileIndex] = tileObjects[(int)y];
+				y += 1;
 			}
 		}
-		n = 0;
-		while (n < (float)numberOfTiles)
+		y = 0;
+		while (y < numberOfTiles)
 		{
-			UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(array[(int)n], typeof(UnityEngine.Object)), ((Vector3)tileLocations[(int)n]), Quaternion.identity);
-			n += (float)1;
+			UnityEngine.Object.Instantiate((UnityEngine.Object)shuffledTiles[(int)y], (Vector3)tileLocations[(int)y], Quaternion.identity);
+			y += 1;
 		}
 		for (int j = 0; j < 16; j++)
 		{
@@ -179,8 +177,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
-		if (canClick == flag && Input.GetButtonDown("Fire1"))
+		if (canClick == true && Input.GetButtonDown("Fire1"))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit, Mathf.Infinity))
@@ -263,7 +260,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				}
 			}
 		}
-		if ((bool)miGUI)
+		if (miGUI)
 		{
 			GUI.skin = miGUI;
 		}
@@ -281,13 +278,12 @@ public class TileGeneratorLevel3 : MonoBehaviour
 		scoreTxt = scoreInt.ToString();
 		if (juegoFin != 1)
 		{
-			((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, "\n   "), scoreTxt);
+			GetComponent<TextMesh>().text = text + "\n   " + scoreTxt;
 		}
-		float num2;
 		if (!stopTimer)
 		{
-			num2 = Time.timeSinceLevelLoad - (float)startTime;
-			Seconds = (int)((float)countSeconds - num2);
+			float elapsed = Time.timeSinceLevelLoad - startTime;
+			Seconds = (int)(countSeconds - elapsed);
 		}
 		if (Seconds == 0)
 		{
@@ -317,7 +313,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 		if (numberOfTiles == 0)
 		{
 			GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 400, 400), string.Empty);
-			GUI.Label(new Rect(Screen.width / 2 - 70, Screen.height / 2 - 111, 200, 70), RuntimeServices.op_Addition(RuntimeServices.op_Addition("<color=#B18904><size=35>", estrellasGanadas), "</size></color>"));
+			GUI.Label(new Rect(Screen.width / 2 - 70, Screen.height / 2 - 111, 200, 70), "<color=#B18904><size=35>" + estrellasGanadas + "</size></color>");
 			if (GUI.Button(new Rect(Screen.width / 2 - 40, Screen.height / 2 + 10, 150, 45), "SELECT LEVEL"))
 			{
 				canClick = true;
@@ -329,7 +325,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				isPaused = false;
 				Application.LoadLevel("selectLevel");
 			}
-			GUI.Label(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 40, 400, 70), RuntimeServices.op_Addition(RuntimeServices.op_Addition(textoScore, ": "), totalScore));
+			GUI.Label(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 40, 400, 70), textoScore + ": " + totalScore);
 			stopTimer = true;
 		}
 	}
@@ -355,7 +351,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 		else
 		{
 			matchOne.transform.parent.animation.Play("tileReveal");
-			tName1 = (Array)tileName1.Split("_"[0]);
+			tName1 = tileName1.Split("_"[0]);
 			UnityEngine.Debug.Log(tName1);
 		}
 	}
@@ -371,25 +367,25 @@ public class TileGeneratorLevel3 : MonoBehaviour
 		else
 		{
 			matchTwo.transform.parent.animation.Play("tileReveal");
-			tName2 = (Array)tileName2.Split("_"[0]);
+			tName2 = tileName2.Split("_"[0]);
 			UnityEngine.Debug.Log(tName2);
 		}
-		if (RuntimeServices.EqualityOperator(tName1[0], tName2[0]) && matchOne != matchTwo)
+		if (Equals(tName1[0], tName2[0]) && matchOne != matchTwo)
 		{
 			canClick = false;
-			yield return ((object)new WaitForSeconds(0.35f));
+			yield return new WaitForSeconds(0.35f);
 			UnityEngine.Object.Instantiate(fogata, this.transform.position, this.transform.rotation);
 			UnityEngine.Object.Instantiate(fogata, this.transform.position, this.transform.rotation);
 			matchOne.transform.parent.animation.Play("tileDelete");
 			UnityEngine.Object.Instantiate(ollaExplo, matchOne.transform.position, this.transform.rotation);
 			matchTwo.transform.parent.animation.Play("tileDelete");
 			UnityEngine.Object.Instantiate(ollaExplo, matchTwo.transform.position, this.transform.rotation);
-			if (RuntimeServices.EqualityOperator(numeroTiempoON[0], 0))
+			if (Equals(numeroTiempoON[0], 0))
 			{
 				numeroTiempoON[0] = 1;
 				scoreInt += 2;
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[1], 0))
+			else if (Equals(numeroTiempoON[1], 0))
 			{
 				numeroTiempoON[1] = 1;
 				scoreInt += 3;
@@ -400,7 +396,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[2], 0))
+			else if (Equals(numeroTiempoON[2], 0))
 			{
 				numeroTiempoON[2] = 1;
 				scoreInt += 4;
@@ -410,7 +406,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[3], 0))
+			else if (Equals(numeroTiempoON[3], 0))
 			{
 				numeroTiempoON[3] = 1;
 				scoreInt += 5;
@@ -420,7 +416,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[4], 0))
+			else if (Equals(numeroTiempoON[4], 0))
 			{
 				numeroTiempoON[4] = 1;
 				scoreInt += 6;
@@ -430,7 +426,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[5], 0))
+			else if (Equals(numeroTiempoON[5], 0))
 			{
 				numeroTiempoON[5] = 1;
 				scoreInt += 7;
@@ -440,7 +436,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[6], 0))
+			else if (Equals(numeroTiempoON[6], 0))
 			{
 				numeroTiempoON[6] = 1;
 				scoreInt += 8;
@@ -450,7 +446,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[7], 0))
+			else if (Equals(numeroTiempoON[7], 0))
 			{
 				numeroTiempoON[7] = 1;
 				scoreInt += 9;
@@ -460,7 +456,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[8], 0))
+			else if (Equals(numeroTiempoON[8], 0))
 			{
 				numeroTiempoON[8] = 1;
 				scoreInt += 10;
@@ -470,7 +466,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[9], 0))
+			else if (Equals(numeroTiempoON[9], 0))
 			{
 				numeroTiempoON[9] = 1;
 				scoreInt += 11;
@@ -480,7 +476,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 				UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 			}
-			else if (RuntimeServices.EqualityOperator(numeroTiempoON[10], 0))
+			else if (Equals(numeroTiempoON[10], 0))
 			{
 				numeroTiempoON[10] = 1;
 				scoreInt += 12;
@@ -492,7 +488,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 			}
 			else
 			{
-				if (RuntimeServices.EqualityOperator(numeroTiempoON[11], 0))
+				if (Equals(numeroTiempoON[11], 0))
 				{
 					numeroTiempoON[11] = 1;
 					scoreInt += 13;
@@ -502,7 +498,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
-				else if (RuntimeServices.EqualityOperator(numeroTiempoON[12], 0))
+				else if (Equals(numeroTiempoON[12], 0))
 				{
 					numeroTiempoON[12] = 1;
 					scoreInt += 14;
@@ -512,7 +508,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
-				else if (RuntimeServices.EqualityOperator(numeroTiempoON[13], 0))
+				else if (Equals(numeroTiempoON[13], 0))
 				{
 					numeroTiempoON[13] = 1;
 					scoreInt += 15;
@@ -522,7 +518,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
-				else if (RuntimeServices.EqualityOperator(numeroTiempoON[14], 0))
+				else if (Equals(numeroTiempoON[14], 0))
 				{
 					numeroTiempoON[14] = 1;
 					scoreInt += 16;
@@ -532,7 +528,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-0.8, (float)3.3837, (float)-2.783), this.transform.rotation);
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
-				else if (RuntimeServices.EqualityOperator(numeroTiempoON[15], 0))
+				else if (Equals(numeroTiempoON[15], 0))
 				{
 					numeroTiempoON[15] = 1;
 					scoreInt += 17;
@@ -543,7 +539,7 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					UnityEngine.Object.Instantiate(ollaExplo, new UnityEngine.Vector3((float)-1.5, (float)3.3837, (float)-2.783), this.transform.rotation);
 				}
 			}
-			yield return ((object)new WaitForSeconds(0.25f));
+			yield return new WaitForSeconds(0.25f);
 			canClick = true;
 			numberOfTiles -= 2;
 			if (numberOfTiles == 0)
@@ -553,18 +549,16 @@ public class TileGeneratorLevel3 : MonoBehaviour
 				UnityEngine.Object.Destroy(objetoAudioLoop);
 				UnityEngine.Object.Instantiate(sonidoGanar, this.transform.position, this.transform.rotation);
 				juegoFin = 1;
-				for (int k = 0; k < 16; k++)
+				for (int cont = 0; cont < 16; cont++)
 				{
-					numeroTiempoON[k] = 0;
+					numeroTiempoON[cont] = 0;
 				}
 				totalScore = scoreInt;
-				int textoSegundos;
-				textoSegundos = 0;
-				textoSegundos = Seconds;
+				int textoSegundos = Seconds;
 				int contador = 0;
 				while (contador < Seconds)
 				{
-					yield return ((object)new WaitForSeconds(0.06f));
+					yield return new WaitForSeconds(0.06f);
 					textoSegundos--;
 					totalScore++;
 					if (totalScore <= 25)
@@ -589,11 +583,11 @@ public class TileGeneratorLevel3 : MonoBehaviour
 					}
 					if (textoSegundos < 10)
 					{
-						((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("00:0", textoSegundos), "\n   "), totalScore);
+						GetComponent<TextMesh>().text = "00:0" + textoSegundos + "\n   " + totalScore;
 					}
 					else
 					{
-						((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60), "\n   "), totalScore);
+						GetComponent<TextMesh>().text = string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60) + "\n   " + totalScore;
 					}
 					contador++;
 				}
@@ -610,17 +604,17 @@ public class TileGeneratorLevel3 : MonoBehaviour
 		else
 		{
 			canClick = false;
-			yield return ((object)new WaitForSeconds(0.35f));
+			yield return new WaitForSeconds(0.35f);
 			matchOne.transform.parent.animation.Play("tileHide");
 			matchTwo.transform.parent.animation.Play("tileHide");
-			yield return ((object)new WaitForSeconds(0.5f));
+			yield return new WaitForSeconds(0.5f);
 			UnityEngine.Object.Instantiate(sonidoMonedaMala, this.transform.position, this.transform.rotation);
 			canClick = true;
 			comboText = (TextMesh)UnityEngine.GameObject.Find("comboXBueno").GetComponent("TextMesh");
 			comboText.text = "        Level 3";
-			for (int num = 0; num < 16; num++)
+			for (int cont2 = 0; cont2 < 16; cont2++)
 			{
-				numeroTiempoON[num] = 0;
+				numeroTiempoON[cont2] = 0;
 			}
 		}
 		matchOne = null;
