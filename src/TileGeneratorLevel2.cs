@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 [Serializable]
@@ -58,37 +56,37 @@ public class TileGeneratorLevel2 : MonoBehaviour
     public virtual void Start()
     {
         isPaused = false;
-        int idx = 0;
+        int tileIndex = 0;
         float y;
         float x;
         numberOfTiles = 20;
-        Array tempArray = new Array();
+        Array shuffledTiles = new Array();
         y = -0.3f;
         for (; y < 5.3f; y += 1)
         {
             x = 0.4f;
             for (; x < 5.4f; x += 1)
             {
-                tileLocations[idx] = new Vector3(2 * x, 2 * y, 0);
-                idx++;
+                tileLocations[tileIndex] = new Vector3(2 * x, 2 * y, 0);
+                tileIndex++;
             }
         }
-        tempArray.length = numberOfTiles;
+        shuffledTiles.length = numberOfTiles;
         y = 0;
-        idx = 0;
+        tileIndex = 0;
         while (y < numberOfTiles)
         {
-            idx = UnityEngine.Random.Range(0, numberOfTiles);
-            if (RuntimeServices.EqualityOperator(tempArray[idx], null))
+            tileIndex = UnityEngine.Random.Range(0, numberOfTiles);
+            if (shuffledTiles[tileIndex] == null)
             {
-                tempArray[idx] = tileObjects[(int) y];
+                shuffledTiles[tileIndex] = tileObjects[(int) y];
                 y += 1;
             }
         }
         y = 0;
         for (; y < numberOfTiles; y += 1)
         {
-            UnityEngine.Object.Instantiate((UnityEngine.Object) tempArray[(int) y], (Vector3) tileLocations[(int) y], Quaternion.identity);
+            UnityEngine.Object.Instantiate((UnityEngine.Object) shuffledTiles[(int) y], (Vector3) tileLocations[(int) y], Quaternion.identity);
         }
         for (int i = 0; i < 16; i++)
             numeroTiempoON[i] = 0;
@@ -96,20 +94,20 @@ public class TileGeneratorLevel2 : MonoBehaviour
 
     public virtual void Update()
     {
-        if (true && canClick == true && Input.GetButtonDown("Fire1"))
+        if (canClick == true && Input.GetButtonDown("Fire1"))
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hit, float.PositiveInfinity))
             {
-                if (!(bool) matchOne)
+                if (!matchOne)
                 {
                     revealCardOne();
-                    UnityEngine.Object.Instantiate((UnityEngine.Object) sonidoTapCoin, transform.position, transform.rotation);
+                    UnityEngine.Object.Instantiate(sonidoTapCoin, transform.position, transform.rotation);
                 }
                 else
                 {
                     StartCoroutine_Auto(revealCardTwo());
-                    UnityEngine.Object.Instantiate((UnityEngine.Object) sonidoTapCoin, transform.position, transform.rotation);
+                    UnityEngine.Object.Instantiate(sonidoTapCoin, transform.position, transform.rotation);
                 }
             }
         }
@@ -197,7 +195,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
         scoreTxt = scoreInt.ToString();
         if (juegoFin != 1)
         {
-            ((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, "\n   "), scoreTxt);
+            GetComponent<TextMesh>().text = text + "\n   " + scoreTxt;
         }
         float num3;
         if (!stopTimer)
@@ -225,7 +223,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
             UnityEngine.Object.Destroy(objetoAudioLoop);
             if (sonidoPerder != null)
             {
-                UnityEngine.Object.Instantiate((UnityEngine.Object) sonidoPerder, transform.position, transform.rotation);
+                UnityEngine.Object.Instantiate(sonidoPerder, transform.position, transform.rotation);
             }
             sonidoPerder = null;
             stopTimer = true;
@@ -233,7 +231,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
         if (numberOfTiles == 0)
         {
             GUI.Box(new Rect((Screen.width / 2) - 200, (Screen.height / 2) - 200, 400, 400), string.Empty);
-            GUI.Label(new Rect((Screen.width / 2) - 70, (Screen.height / 2) - 111, 200, 70), RuntimeServices.op_Addition(RuntimeServices.op_Addition("<color=#B18904><size=35>", estrellasGanadas), "</size></color>"));
+            GUI.Label(new Rect((Screen.width / 2) - 70, (Screen.height / 2) - 111, 200, 70), "<color=#B18904><size=35>" + estrellasGanadas + "</size></color>");
             if (GUI.Button(new Rect((Screen.width / 2) - 40, (Screen.height / 2) + 10, 150, 45), "SELECT LEVEL"))
             {
                 canClick = true;
@@ -245,7 +243,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 isPaused = false;
                 Application.LoadLevel("selectLevel");
             }
-            GUI.Label(new Rect((Screen.width / 2) - 125, (Screen.height / 2) - 40, 400, 70), RuntimeServices.op_Addition(RuntimeServices.op_Addition(textoScore, ": "), totalScore));
+            GUI.Label(new Rect((Screen.width / 2) - 125, (Screen.height / 2) - 40, 400, 70), textoScore + ": " + totalScore);
             stopTimer = true;
         }
     }
@@ -266,7 +264,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
         else
         {
             matchOne.transform.parent.animation.Play("tileReveal");
-            tName1 = (Array) tileName1.Split("_"[0]);
+            tName1 = tileName1.Split("_"[0]);
             Debug.Log(tName1);
         }
     }
@@ -282,25 +280,25 @@ public class TileGeneratorLevel2 : MonoBehaviour
         else
         {
             matchTwo.transform.parent.animation.Play("tileReveal");
-            tName2 = (Array) tileName2.Split("_"[0]);
+            tName2 = tileName2.Split("_"[0]);
             Debug.Log(tName2);
         }
-        if (RuntimeServices.EqualityOperator(tName1[0], tName2[0]) && matchOne != matchTwo)
+        if (Equals(tName1[0], tName2[0]) && matchOne != matchTwo)
         {
             canClick = false;
             yield return new WaitForSeconds(0.35f);
-            UnityEngine.Object.Instantiate((UnityEngine.Object) fogata, transform.position, transform.rotation);
-            UnityEngine.Object.Instantiate((UnityEngine.Object) fogata, transform.position, transform.rotation);
+            UnityEngine.Object.Instantiate(fogata, transform.position, transform.rotation);
+            UnityEngine.Object.Instantiate(fogata, transform.position, transform.rotation);
             matchOne.transform.parent.animation.Play("tileDelete");
-            UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, matchOne.transform.position, transform.rotation);
+            UnityEngine.Object.Instantiate(ollaExplo, matchOne.transform.position, transform.rotation);
             matchTwo.transform.parent.animation.Play("tileDelete");
-            UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, matchTwo.transform.position, transform.rotation);
-            if (RuntimeServices.EqualityOperator(numeroTiempoON[0], 0))
+            UnityEngine.Object.Instantiate(ollaExplo, matchTwo.transform.position, transform.rotation);
+            if (Equals(numeroTiempoON[0], 0))
             {
                 numeroTiempoON[0] = 1;
                 scoreInt += 2;
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[1], 0))
+            else if (Equals(numeroTiempoON[1], 0))
             {
                 numeroTiempoON[1] = 1;
                 scoreInt += 3;
@@ -311,7 +309,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[2], 0))
+            else if (Equals(numeroTiempoON[2], 0))
             {
                 numeroTiempoON[2] = 1;
                 scoreInt += 4;
@@ -321,7 +319,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[3], 0))
+            else if (Equals(numeroTiempoON[3], 0))
             {
                 numeroTiempoON[3] = 1;
                 scoreInt += 5;
@@ -331,7 +329,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[4], 0))
+            else if (Equals(numeroTiempoON[4], 0))
             {
                 numeroTiempoON[4] = 1;
                 scoreInt += 6;
@@ -341,7 +339,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[5], 0))
+            else if (Equals(numeroTiempoON[5], 0))
             {
                 numeroTiempoON[5] = 1;
                 scoreInt += 7;
@@ -351,7 +349,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[6], 0))
+            else if (Equals(numeroTiempoON[6], 0))
             {
                 numeroTiempoON[6] = 1;
                 scoreInt += 8;
@@ -361,7 +359,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[7], 0))
+            else if (Equals(numeroTiempoON[7], 0))
             {
                 numeroTiempoON[7] = 1;
                 scoreInt += 9;
@@ -371,7 +369,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[8], 0))
+            else if (Equals(numeroTiempoON[8], 0))
             {
                 numeroTiempoON[8] = 1;
                 scoreInt += 10;
@@ -381,7 +379,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[9], 0))
+            else if (Equals(numeroTiempoON[9], 0))
             {
                 numeroTiempoON[9] = 1;
                 scoreInt += 11;
@@ -391,7 +389,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[10], 0))
+            else if (Equals(numeroTiempoON[10], 0))
             {
                 numeroTiempoON[10] = 1;
                 scoreInt += 12;
@@ -401,7 +399,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
                 UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
-            else if (RuntimeServices.EqualityOperator(numeroTiempoON[11], 0))
+            else if (Equals(numeroTiempoON[11], 0))
             {
                 numeroTiempoON[11] = 1;
                 scoreInt += 13;
@@ -419,7 +417,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 Debug.Log("End Game");
                 endGameTxt = "End Game";
                 UnityEngine.Object.Destroy(objetoAudioLoop);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) sonidoGanar, transform.position, transform.rotation);
+                UnityEngine.Object.Instantiate(sonidoGanar, transform.position, transform.rotation);
                 juegoFin = 1;
                 for (int cont = 0; cont < 16; cont++)
                     numeroTiempoON[cont] = 0;
@@ -453,11 +451,11 @@ public class TileGeneratorLevel2 : MonoBehaviour
                     }
                     if (textoSegundos < 10)
                     {
-                        ((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("00:0", textoSegundos), "\n   "), totalScore);
+                        GetComponent<TextMesh>().text = "00:0" + textoSegundos + "\n   " + totalScore;
                     }
                     else
                     {
-                        ((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60), "\n   "), totalScore);
+                        GetComponent<TextMesh>().text = string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60) + "\n   " + totalScore;
                     }
                     contador++;
                 }
@@ -478,7 +476,7 @@ public class TileGeneratorLevel2 : MonoBehaviour
             matchOne.transform.parent.animation.Play("tileHide");
             matchTwo.transform.parent.animation.Play("tileHide");
             yield return new WaitForSeconds(0.5f);
-            UnityEngine.Object.Instantiate((UnityEngine.Object) sonidoMonedaMala, transform.position, transform.rotation);
+            UnityEngine.Object.Instantiate(sonidoMonedaMala, transform.position, transform.rotation);
             canClick = true;
             comboText = (TextMesh) GameObject.Find("comboXBueno").GetComponent("TextMesh");
             comboText.text = "        Level 2";
