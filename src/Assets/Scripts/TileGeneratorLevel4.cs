@@ -5,18 +5,18 @@ using Boo.Lang.Runtime;
 public class TileGeneratorLevel4 : MonoBehaviour {
 	public string estrellasGanadas;
 	public Transform sonidoTapCoin;
-	public string textfieldstring;
+	public string textfieldstring = "Your name";
 	private bool pauseEnabled;
 	public object isPaused;
-	public int numberOfTiles;
+	public int numberOfTiles = 30;
 	public int scoreInt;
 	public string scoreTxt;
 	public string endTimeTxt;
 	public int totalScore;
 	public int scoreFinalL4;
-	public string textoScore;
+	public string textoScore = "Score";
 	public TextMesh comboText;
-	public UnityScript.Lang.Array numeroTiempoON;
+	public UnityScript.Lang.Array numeroTiempoON = new UnityScript.Lang.Array();
 	public int scoreGuardado;
 	public Transform fogata;
 	public Transform ollaExplo;
@@ -41,22 +41,14 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 	public GameObject objetoAudioLoop;
 	public string tileName1;
 	public UnityScript.Lang.Array tName1;
-	public bool canClick;
+	public bool canClick = true;
 	public GameObject matchTwo;
 	public string tileName2;
 	public UnityScript.Lang.Array tName2;
 	public RaycastHit hit;
 	public GameObject[] tileObjects;
-	public UnityScript.Lang.Array tileLocations;
+	public UnityScript.Lang.Array tileLocations = new UnityScript.Lang.Array();
 	private bool showGraphicsDropDown;
-	public TileGeneratorLevel4() {
-		this.textfieldstring = "Your name";
-		this.numberOfTiles = 30;
-		this.textoScore = "Score";
-		this.numeroTiempoON = new UnityScript.Lang.Array();
-		this.canClick = true;
-		this.tileLocations = new UnityScript.Lang.Array();
-	}
 	public virtual void Start() {
 		this.isPaused = false;
 		int tileIndex = 0;
@@ -79,7 +71,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 		tileIndex = 0;
 		while (y < this.numberOfTiles) {
 			tileIndex = Random.Range(0, this.numberOfTiles);
-			if (RuntimeServices.EqualityOperator(shuffledTiles[tileIndex], null)) {
+			if (shuffledTiles[tileIndex] == null) {
 				shuffledTiles[tileIndex] = this.tileObjects[(int)y];
 				y += 1f;
 			}
@@ -119,8 +111,8 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				this.isPaused = true;
 			}
 			if (RuntimeServices.ToBool(this.isPaused)) {
-				GUI.Box(new Rect((float)(Screen.width / 2 - 82), (float)(Screen.height / 2 - 120), 170f, 220f), "<size=20><color=white>PAUSE</color></size>");
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 60), (float)(Screen.height / 2 - 84), 120f, 65f), "<b><size=20><color=white>RESUME</color></size></b>")) {
+				GUI.Box(new Rect(Screen.width / 2 - 82, Screen.height / 2 - 120, 170f, 220f), "<size=20><color=white>PAUSE</color></size>");
+				if (GUI.Button(new Rect(Screen.width / 2 - 60, Screen.height / 2 - 84, 120f, 65f), "<b><size=20><color=white>RESUME</color></size></b>")) {
 					this.canClick = true;
 					this.pauseEnabled = false;
 					Time.timeScale = 1f;
@@ -129,7 +121,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 					Time.timeScale = 1f;
 					this.isPaused = false;
 				}
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 60), (float)(Screen.height / 2), 120f, 40f), "<b>RESTART</b>")) {
+				if (GUI.Button(new Rect(Screen.width / 2 - 60, Screen.height / 2, 120f, 40f), "<b>RESTART</b>")) {
 					this.canClick = true;
 					this.pauseEnabled = false;
 					Time.timeScale = 1f;
@@ -139,7 +131,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 					this.isPaused = false;
 					Application.LoadLevel("MatchProject4");
 				}
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 60), (float)(Screen.height / 2 + 45), 120f, 40f), "<b>SELECT LEVEL</b>")) {
+				if (GUI.Button(new Rect(Screen.width / 2 - 60, Screen.height / 2 + 45, 120f, 40f), "<b>SELECT LEVEL</b>")) {
 					this.canClick = true;
 					this.pauseEnabled = false;
 					Time.timeScale = 1f;
@@ -163,7 +155,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 		if (this.miGUI) {
 			GUI.skin = this.miGUI;
 		}
-		this.roundedSeconds = Mathf.CeilToInt((float)this.Seconds);
+		this.roundedSeconds = Mathf.CeilToInt(this.Seconds);
 		this.txtSeconds = this.roundedSeconds % 60;
 		this.txtMinutes = this.roundedSeconds / 60;
 		if (this.Seconds != 0) {
@@ -182,10 +174,10 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 		}
 		if (this.Seconds == 0) {
 			this.canClick = false;
-			GUI.Box(new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), 500f, 600f), string.Empty);
-			GUI.Label(new Rect((float)(Screen.width / 2 - 98), (float)(Screen.height / 2 - 100), 250f, 70f), "<size=19> The Time is over</size>");
-			GUI.Label(new Rect((float)(Screen.width / 2 - 125), (float)(Screen.height / 2 - 40), 400f, 70f), "YOU LOSE");
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - 40), (float)(Screen.height / 2 + 10), 150f, 45f), "SELECT LEVEL")) {
+			GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 500f, 600f), string.Empty);
+			GUI.Label(new Rect(Screen.width / 2 - 98, Screen.height / 2 - 100, 250f, 70f), "<size=19> The Time is over</size>");
+			GUI.Label(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 40, 400f, 70f), "YOU LOSE");
+			if (GUI.Button(new Rect(Screen.width / 2 - 40, Screen.height / 2 + 10, 150f, 45f), "SELECT LEVEL")) {
 				this.canClick = true;
 				this.pauseEnabled = false;
 				Time.timeScale = 1f;
@@ -203,9 +195,9 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 			this.stopTimer = true;
 		}
 		if (this.numberOfTiles == 0) {
-			GUI.Box(new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height / 2 - 200), 400f, 400f), string.Empty);
-			GUI.Label(new Rect((float)(Screen.width / 2 - 70), (float)(Screen.height / 2 - 111), 200f, 70f), "<color=#B18904><size=35>" + this.estrellasGanadas + "</size></color>");
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - 40), (float)(Screen.height / 2 + 10), 150f, 45f), "SELECT LEVEL")) {
+			GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 400f, 400f), string.Empty);
+			GUI.Label(new Rect(Screen.width / 2 - 70, Screen.height / 2 - 111, 200f, 70f), "<color=#B18904><size=35>" + this.estrellasGanadas + "</size></color>");
+			if (GUI.Button(new Rect(Screen.width / 2 - 40, Screen.height / 2 + 10, 150f, 45f), "SELECT LEVEL")) {
 				this.canClick = true;
 				this.pauseEnabled = false;
 				Time.timeScale = 1f;
@@ -215,7 +207,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				this.isPaused = false;
 				Application.LoadLevel("selectLevel");
 			}
-			GUI.Label(new Rect((float)(Screen.width / 2 - 125), (float)(Screen.height / 2 - 40), 400f, 70f), this.textoScore + ": " + this.totalScore);
+			GUI.Label(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 40, 400f, 70f), this.textoScore + ": " + this.totalScore);
 			this.stopTimer = true;
 		}
 	}
@@ -229,7 +221,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 			Debug.Log("No Object Found!");
 		} else {
 			this.matchOne.transform.parent.animation.Play("tileReveal");
-			this.tName1 = (UnityScript.Lang.Array)(System.Array)this.tileName1.Split(new char[] { '_' });
+			this.tName1 = this.tileName1.Split(new char[] { '_' });
 			Debug.Log(this.tName1);
 		}
 	}
@@ -240,10 +232,10 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 			Debug.Log("No Object Found!");
 		} else {
 			this.matchTwo.transform.parent.animation.Play("tileReveal");
-			this.tName2 = (UnityScript.Lang.Array)(System.Array)this.tileName2.Split(new char[] { '_' });
+			this.tName2 = this.tileName2.Split(new char[] { '_' });
 			Debug.Log(this.tName2);
 		}
-		if (RuntimeServices.EqualityOperator(this.tName1[0], this.tName2[0]) && this.matchOne != this.matchTwo) {
+		if (Equals(this.tName1[0], this.tName2[0]) && this.matchOne != this.matchTwo) {
 			this.canClick = false;
 			yield return new WaitForSeconds(0.35f);
 			UnityEngine.Object.Instantiate(this.fogata, this.transform.position, this.transform.rotation);
@@ -252,10 +244,10 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 			UnityEngine.Object.Instantiate(this.ollaExplo, this.matchOne.transform.position, this.transform.rotation);
 			this.matchTwo.transform.parent.animation.Play("tileDelete");
 			UnityEngine.Object.Instantiate(this.ollaExplo, this.matchTwo.transform.position, this.transform.rotation);
-			if (RuntimeServices.EqualityOperator(this.numeroTiempoON[0], 0)) {
+			if (Equals(this.numeroTiempoON[0], 0)) {
 				this.numeroTiempoON[0] = 1;
 				this.scoreInt += 2;
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[1], 0)) {
+			} else if (Equals(this.numeroTiempoON[1], 0)) {
 				this.numeroTiempoON[1] = 1;
 				this.scoreInt += 3;
 				this.comboText = (TextMesh)GameObject.Find("comboXBueno").GetComponent("TextMesh");
@@ -264,7 +256,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[2], 0)) {
+			} else if (Equals(this.numeroTiempoON[2], 0)) {
 				this.numeroTiempoON[2] = 1;
 				this.scoreInt += 4;
 				this.comboText.text = " Double Combo x2";
@@ -272,7 +264,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[3], 0)) {
+			} else if (Equals(this.numeroTiempoON[3], 0)) {
 				this.numeroTiempoON[3] = 1;
 				this.scoreInt += 5;
 				this.comboText.text = " Super Combo x3";
@@ -280,7 +272,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[4], 0)) {
+			} else if (Equals(this.numeroTiempoON[4], 0)) {
 				this.numeroTiempoON[4] = 1;
 				this.scoreInt += 6;
 				this.comboText.text = "  Mega Combo x4";
@@ -288,7 +280,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[5], 0)) {
+			} else if (Equals(this.numeroTiempoON[5], 0)) {
 				this.numeroTiempoON[5] = 1;
 				this.scoreInt += 7;
 				this.comboText.text = " Ultra Combo x5";
@@ -296,7 +288,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[6], 0)) {
+			} else if (Equals(this.numeroTiempoON[6], 0)) {
 				this.numeroTiempoON[6] = 1;
 				this.scoreInt += 8;
 				this.comboText.text = " Legend Combo x6";
@@ -304,7 +296,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[7], 0)) {
+			} else if (Equals(this.numeroTiempoON[7], 0)) {
 				this.numeroTiempoON[7] = 1;
 				this.scoreInt += 9;
 				this.comboText.text = "   King Combo x7";
@@ -312,7 +304,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[8], 0)) {
+			} else if (Equals(this.numeroTiempoON[8], 0)) {
 				this.numeroTiempoON[8] = 1;
 				this.scoreInt += 10;
 				this.comboText.text = "  Combo of god x8";
@@ -320,7 +312,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[9], 0)) {
+			} else if (Equals(this.numeroTiempoON[9], 0)) {
 				this.numeroTiempoON[9] = 1;
 				this.scoreInt += 11;
 				this.comboText.text = " Lucky combo x9";
@@ -328,7 +320,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-			} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[10], 0)) {
+			} else if (Equals(this.numeroTiempoON[10], 0)) {
 				this.numeroTiempoON[10] = 1;
 				this.scoreInt += 12;
 				this.comboText.text = "Clover combo x10";
@@ -337,7 +329,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 				UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 			} else {
-				if (RuntimeServices.EqualityOperator(this.numeroTiempoON[11], 0)) {
+				if (Equals(this.numeroTiempoON[11], 0)) {
 					this.numeroTiempoON[11] = 1;
 					this.scoreInt += 13;
 					this.comboText.text = " Green combo x11";
@@ -345,7 +337,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-				} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[12], 0)) {
+				} else if (Equals(this.numeroTiempoON[12], 0)) {
 					this.numeroTiempoON[12] = 1;
 					this.scoreInt += 14;
 					this.comboText.text = "  Coin combo x12";
@@ -353,7 +345,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-				} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[13], 0)) {
+				} else if (Equals(this.numeroTiempoON[13], 0)) {
 					this.numeroTiempoON[13] = 1;
 					this.scoreInt += 15;
 					this.comboText.text = "  Irish combo x13";
@@ -361,7 +353,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-				} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[14], 0)) {
+				} else if (Equals(this.numeroTiempoON[14], 0)) {
 					this.numeroTiempoON[14] = 1;
 					this.scoreInt += 16;
 					this.comboText.text = "  Gold combo x14";
@@ -369,7 +361,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-3.1f, 3.9837f, -2.783f), this.transform.rotation);
 					UnityEngine.Object.Instantiate(this.ollaExplo, new Vector3(-1.9f, 3.9837f, -2.783f), this.transform.rotation);
-				} else if (RuntimeServices.EqualityOperator(this.numeroTiempoON[15], 0)) {
+				} else if (Equals(this.numeroTiempoON[15], 0)) {
 					this.numeroTiempoON[15] = 1;
 					this.scoreInt += 17;
 					this.comboText.text = " Finish combo x15";
