@@ -11,7 +11,7 @@ public Transform sonidoTapCoin;
 	public string textfieldstring = "Your name";
 /////////////////
 bool pauseEnabled;
-	public  System.Object isPaused;
+	public object isPaused;
 /////////////////
 	 public int numberOfTiles = 30;
     
@@ -69,41 +69,39 @@ bool pauseEnabled;
     float y = 0;
     float x = 0;
     numberOfTiles = 30;
-    GameObject[] tileArray = new GameObject[numberOfTiles];
+    GameObject[] shuffledTiles = new GameObject[numberOfTiles];
     y = -0.8f;
     for (; y < 6.8f; y += 1)
     {
         x = 0.2f;
         for (; x < 6.2f; x += 1)
         {
-            tileLocations.Add(new Vector3(2 * x, 2 * y, 000));
+            tileLocations.Add(new Vector3(2 * x, 2 * y, 0));
             i = i + 1;
         }
     }
-    tileArray = new GameObject[numberOfTiles];
     y = 0;
     i = 0;
     while (y < numberOfTiles)
     {
         i = Random.Range(0, numberOfTiles);
-        if (tileArray[i] == null)
+        if (shuffledTiles[i] == null)
         {
-            tileArray[i] = tileObjects[((int)(y))];
+            shuffledTiles[i] = tileObjects[(int)y];
             y = y + 1;
         }
     }
     y = 0;
     for (; y < numberOfTiles; y += 1)
     {
-        Instantiate(tileArray[((int)(y))], tileLocations[((int)(y))], Quaternion.identity);
+        Instantiate(shuffledTiles[(int)y], tileLocations[(int)y], Quaternion.identity);
     }
     for (int i2 = 0; i2 < 16; i2++) numeroTiempoON[i2] = 0;
 }
 
 	public virtual void Update () 
 	{
-        bool clickEnabled = true;
-        if (canClick == clickEnabled)
+        if (canClick == true)
 	    {
 	    	if (Input.GetButtonDown("Fire1")) 
 	    {
@@ -215,15 +213,15 @@ public virtual void OnGUI()
         GetComponent<TextMesh>().text = text + "\n   " + scoreTxt;
     if (!stopTimer)
     {
-		float tPS = Time.timeSinceLevelLoad - startTime;
-        Seconds = (int)(countSeconds - tPS);
+		float elapsed = Time.timeSinceLevelLoad - startTime;
+        Seconds = (int)(countSeconds - elapsed);
     }
     if (Seconds == 0)
     {
         	canClick = false;
         GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 500, 600), string.Empty);
-        GUI.Label(new Rect(((Screen.width / 2 - 98)), ((Screen.height / 2 - 100)), 250, 70), "<size=19> The Time is over</size>");
-        GUI.Label(new Rect(((Screen.width / 2 - 125)), ((Screen.height / 2 - 40)), 400, 70), "YOU LOSE");
+        GUI.Label(new Rect(Screen.width / 2 - 98, Screen.height / 2 - 100, 250, 70), "<size=19> The Time is over</size>");
+        GUI.Label(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 40, 400, 70), "YOU LOSE");
         if (GUI.Button(new Rect(Screen.width / 2 - 40, Screen.height / 2 + 10, 150, 45), "SELECT LEVEL"))
         {
 			canClick = true;
@@ -247,7 +245,7 @@ public virtual void OnGUI()
     {
         GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 400, 400), string.Empty);
         
-        GUI.Label(new Rect(((Screen.width / 2-70)), ((Screen.height / 2 -111)), 200, 70), "<color=#B18904><size=35>"+estrellasGanadas+"</size></color>");
+        GUI.Label(new Rect(Screen.width / 2-70, Screen.height / 2 -111, 200, 70), "<color=#B18904><size=35>"+estrellasGanadas+"</size></color>");
 
 
          if (GUI.Button(new Rect(Screen.width / 2 - 40, Screen.height / 2 + 10, 150, 45), "SELECT LEVEL"))
@@ -263,7 +261,7 @@ public virtual void OnGUI()
 					Application.LoadLevel("selectLevel");
                 
             }
-        GUI.Label(new Rect(((Screen.width / 2 - 125)), ((Screen.height / 2 - 40)), 400, 70), textoScore + ": " + totalScore);
+        GUI.Label(new Rect(Screen.width / 2 - 125, Screen.height / 2 - 40, 400, 70), textoScore + ": " + totalScore);
         stopTimer = true;
     }
 }
@@ -287,7 +285,7 @@ public virtual void OnGUI()
 				Debug.Log (tName1);
 		}
 		}
-	 public virtual System.Collections.IEnumerator revealCardTwo() {
+	 public virtual IEnumerator revealCardTwo() {
         matchTwo = hit.transform.gameObject;
         tileName2 = matchTwo.transform.parent.name;
         if (matchTwo == null)
@@ -496,8 +494,7 @@ public virtual void OnGUI()
                         for (int cont = 0; cont < 16; cont++) 
                             numeroTiempoON[cont] = 0;         
 					totalScore = scoreInt;
-                        int textoSegundos = 0;
-                        textoSegundos = Seconds;
+                        int textoSegundos = Seconds;
                         int contador = 0;
                         while (contador < Seconds)
                         {
