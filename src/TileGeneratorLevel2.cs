@@ -304,110 +304,110 @@ public class TileGeneratorLevel2 : MonoBehaviour
                 scoreInt += 3;
                 comboText = (TextMesh) GameObject.Find("comboXBueno").GetComponent("TextMesh");
                 comboText.text = "     FIRST COMBO !";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[2], 0))
             {
                 numeroTiempoON[2] = 1;
                 scoreInt += 4;
                 comboText.text = " Double Combo x2";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[3], 0))
             {
                 numeroTiempoON[3] = 1;
                 scoreInt += 5;
                 comboText.text = "  Super Combo x3";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[4], 0))
             {
                 numeroTiempoON[4] = 1;
                 scoreInt += 6;
                 comboText.text = "   Mega Combo x4";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[5], 0))
             {
                 numeroTiempoON[5] = 1;
                 scoreInt += 7;
                 comboText.text = "  Ultra Combo x5";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[6], 0))
             {
                 numeroTiempoON[6] = 1;
                 scoreInt += 8;
                 comboText.text = "Legend Combo x6";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[7], 0))
             {
                 numeroTiempoON[7] = 1;
                 scoreInt += 9;
                 comboText.text = "   King Combo x7";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[8], 0))
             {
                 numeroTiempoON[8] = 1;
                 scoreInt += 10;
                 comboText.text = "Combo of god x8";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[9], 0))
             {
                 numeroTiempoON[9] = 1;
                 scoreInt += 11;
                 comboText.text = "Impossible combo x9";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[10], 0))
             {
                 numeroTiempoON[10] = 1;
                 scoreInt += 12;
                 comboText.text = "Hacker combo x10";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             else if (Equals(numeroTiempoON[11], 0))
             {
                 numeroTiempoON[11] = 1;
                 scoreInt += 13;
                 comboText.text = "Green combo x11";
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
-                UnityEngine.Object.Instantiate((UnityEngine.Object) ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-0.8f, 3.3837f, -2.783f), transform.rotation);
+                UnityEngine.Object.Instantiate(ollaExplo, new Vector3(-1.5f, 3.3837f, -2.783f), transform.rotation);
             }
             yield return new WaitForSeconds(0.25f);
             canClick = true;
