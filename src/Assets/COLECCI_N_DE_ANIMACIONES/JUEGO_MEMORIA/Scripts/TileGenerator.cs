@@ -310,8 +310,6 @@ public class TileGenerator : MonoBehaviour {
 			matchTwo.transform.parent.animation.Play("tileDelete");
 			Instantiate (ollaExplo, matchTwo.transform.position,transform.rotation);//SE INSTANCIA LA OLLA PARA QUE CADA VEZ QUE CAEN SE GENEREN ESTRELLAS
 			
-			GameObject comboIMGpos = GameObject.Find ( "comboIMG" );//SE HACE LA VARIABLE COMBO Y SE LE ENCUENTRA EL OBJETO
-			
 			if (Equals(numeroTiempoON[0], 0))
 			{
 				numeroTiempoON[0] = 1;
