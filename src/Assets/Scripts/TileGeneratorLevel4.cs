@@ -166,7 +166,7 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 		}
 		this.scoreTxt = this.scoreInt.ToString();
 		if (this.juegoFin != 1) {
-			((TextMesh)this.GetComponent(typeof(TextMesh))).text = this.text + "\n   " + this.scoreTxt;
+			this.GetComponent<TextMesh>().text = this.text + "\n   " + this.scoreTxt;
 		}
 		if (!this.stopTimer) {
 			float elapsed = Time.timeSinceLevelLoad - this.startTime;
@@ -406,9 +406,9 @@ public class TileGeneratorLevel4 : MonoBehaviour {
 						this.estrellasGanadas = "★★★★★";
 					}
 					if (textoSegundos < 10) {
-						((TextMesh)this.GetComponent(typeof(TextMesh))).text = "00:0" + textoSegundos + "\n   " + this.totalScore;
+						this.GetComponent<TextMesh>().text = "00:0" + textoSegundos + "\n   " + this.totalScore;
 					} else {
-						((TextMesh)this.GetComponent(typeof(TextMesh))).text = string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60) + "\n   " + this.totalScore;
+						this.GetComponent<TextMesh>().text = string.Format("{0:00}:{1:00}", textoSegundos / 60, textoSegundos % 60) + "\n   " + this.totalScore;
 					}
 					contador++;
 				}
